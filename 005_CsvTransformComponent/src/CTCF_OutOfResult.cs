@@ -24,14 +24,12 @@ namespace CsvTransformComponent
         /// <param name="data"></param>
         public override void operationImpl(FileData data)
         {
+            // Every record is affected, records excluded from operation too.
             foreach (LineData lineData in data.lineData)
             {
-                if (lineData.isOperationTarget)
-                {
-                    // Only the flag on this record's field is cleared; the field remains, so later
-                    // components still read and write it.
-                    lineData.fields[index].isResultTarget = false;
-                }
+                // Only the flag on this record's field is cleared; the field remains, so later
+                // components still read and write it.
+                lineData.fields[index].isResultTarget = false;
             }
         }
 

@@ -117,14 +117,15 @@ namespace CsvTransformComponent
                     if (!ld.isOperationTarget)
                     {
                         logWarn(string.Format("該当するレコードは処理対象外です。index:{0}", i));
+                        i++;
                         continue;
                     }
                     if (ld.line.StartsWith(this.topString))
                     {
                         operationImpl(ld);
                     }
-                    // The counter only goes up for records that are still targets, so the index in
-                    // a warning counts only target records.
+                    // The counter goes up for every record, so a warning names the record's own
+                    // index in data.lineData.
                     i++;
                 }
             }

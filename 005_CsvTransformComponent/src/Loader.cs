@@ -100,10 +100,10 @@ namespace CsvTransformComponent
                             // この場所から切り分けが開始されていたいたなら、
                             fields.Add(line.Substring(previousIndex, i - previousIndex));
                             previousIndex = i + loadingInfo.separater.Length; 
-                            // A separator ending the line adds an empty last field, e.g. "a,"
-                            // gives "a" and "". This check holds only for one-character
-                            // separators.
-                            if (i == line.Length - 1)
+                            // The search goes on after the whole separator, and a separator
+                            // ending the line adds an empty last field, e.g. "a," gives "a" and "".
+                            i = previousIndex - 1;
+                            if (previousIndex == line.Length)
                             {
                                 fields.Add(string.Empty);
                             }

@@ -74,14 +74,15 @@ namespace CsvTransformComponent
                 if (lineData.isResultTarget)
                 {
                     s = String.Empty;
+                    bool isFirst = true;
                     foreach (FieldData fd in lineData.fields)
                     {
                         if (fd.isResultTarget)
                         {
-                            // A separator is added only after some text, so an empty first field
-                            // merges with the next one. For example, fields "", "b" give "b"
-                            // instead of ",b".
-                            if (s != String.Empty) { s += separater; }
+                            // Every written field after the first one is preceded by the separator,
+                            // so empty fields keep their place. For example, fields "", "b" give ",b".
+                            if (!isFirst) { s += separater; }
+                            isFirst = false;
                             s += fd.data;
                         }
                     }
