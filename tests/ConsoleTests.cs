@@ -27,4 +27,25 @@ public class ConsoleTests
 		Assert.Equal(new[] { "C,D" }, File.ReadAllLines(Path.Combine(folder, "tr_two.csv")));
 		Assert.False(File.Exists(Path.Combine(folder, "tr_note.csv")));
 	}
+
+	[Theory]
+	[InlineData("none", "処理する情報ファイルを指定してください。")]
+	[InlineData("missing", "[ERR] ファイルが見つかりません。")]
+	[InlineData("invalid", "[ERR] ")]
+	public void RefusesWhatItCannotRun(string argument, string expected)
+	{
+		string folder = Helpers.NewFolder();
+		File.WriteAllText(Path.Combine(folder, "a.csv"), "a,b\n");
+		string settings = Path.Combine(folder, "settings.xml");
+		File.WriteAllText(settings, "<CTC_Manager><loadingInfo>");
+		string[] args = argument == "none" ? new string[0]
+			: new[] { argument == "missing" ? Path.Combine(folder, "nothing.xml") : settings };
+
+		string printed = Helpers.RunConsole(args);
+
+		Assert.Contains(expected, printed);
+		Assert.DoesNotContain("終了☆", printed);
+		Assert.Equal(2, Directory.GetFiles(folder).Length);
+		Assert.Equal("a,b\n", File.ReadAllText(Path.Combine(folder, "a.csv")));
+	}
 }
