@@ -19,6 +19,9 @@ public class RuleTests
 		CTCR_ToUpper record = new CTCR_ToUpper();
 		record.index = 1;
 		yield return new object[] { record, "[WARN] CommandIndex:1 指定レコードの全フィールドを大文字へ変換 インデックスに該当するレコードが存在しません。index:1" };
+		CTCR_ToUpper negative = new CTCR_ToUpper();
+		negative.index = -1;
+		yield return new object[] { negative, "[WARN] CommandIndex:1 指定レコードの全フィールドを大文字へ変換 インデックスに該当するレコードが存在しません。index:-1" };
 	}
 
 	[Theory]
@@ -95,5 +98,18 @@ public class RuleTests
 		string[] saved = Helpers.Transform(Helpers.Manager(new CTCR_OutOfOperation(), field), new StringLogger(), "a,b,c", "d,e,f");
 
 		Assert.Equal(new[] { "a,c", "d,f" }, saved);
+	}
+
+	[Fact]
+	public void FieldOutOfResultRemovesAnAddedFieldThatExcludedRecordsLack()
+	{
+		CTCF_OutOfResult added = new CTCF_OutOfResult();
+		added.index = 3;
+		StringLogger logger = new StringLogger();
+
+		string[] saved = Helpers.Transform(Helpers.Manager(new CTCR_OutOfOperation(), new CTCFT_Convine(), added), logger, "a,b,c", "d,e,f", "g,h,i");
+
+		Assert.Equal(new[] { "a,b,c", "d,e,f", "g,h,i" }, saved);
+		Assert.Equal("", logger.log);
 	}
 }

@@ -65,8 +65,7 @@ namespace CsvTransformComponent
                 if (lineData.isOperationTarget)
                 {
                     // string.Format throws FormatException on a bad format string, such as a lone
-                    // brace or an index above 1; checkPropertyValue only tests that {0} and {1}
-                    // are present.
+                    // brace or an index above 1; checkPropertyValue refuses such a string.
                     string result = string.Format(this.formatString, lineData.fields[index1].data, lineData.fields[index2].data);
                     
                     // 結果を新しいフィールド、もしくはフィールド値に反映させる
@@ -115,6 +114,18 @@ namespace CsvTransformComponent
             if(formatString.IndexOf("{0}") == -1 || formatString.IndexOf("{1}") == -1)
             {
                 StringUtil.ADD_WITH_NEW_LINE("形式文字列に{0}もしくは{1}がありません", ref builder);
+            }
+            else
+            {
+                // A lone brace or an index above 1 makes string.Format throw in operationImpl.
+                try
+                {
+                    string.Format(formatString, string.Empty, string.Empty);
+                }
+                catch (FormatException)
+                {
+                    StringUtil.ADD_WITH_NEW_LINE("形式文字列の書式が正しくありません", ref builder);
+                }
             }
 
             return builder.ToString();

@@ -24,12 +24,16 @@ namespace CsvTransformComponent
         /// <param name="data"></param>
         public override void operationImpl(FileData data)
         {
-            // Every record is affected, records excluded from operation too.
+            // Every record is affected, records excluded from operation too. An excluded record
+            // lacks the fields that earlier components added to target records only.
             foreach (LineData lineData in data.lineData)
             {
                 // Only the flag on this record's field is cleared; the field remains, so later
                 // components still read and write it.
-                lineData.fields[index].isResultTarget = false;
+                if (index < lineData.fields.Count)
+                {
+                    lineData.fields[index].isResultTarget = false;
+                }
             }
         }
 

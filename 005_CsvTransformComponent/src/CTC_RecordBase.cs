@@ -90,9 +90,8 @@ namespace CsvTransformComponent
             //レコードのインデックスで検索
             if (this.targetSelectType == "レコードのインデックスで選択")
             {
-                // Only the upper bound is checked here; the index is never checked to be at least
-                // zero in this class.
-                if (data.lineData.Count <= this.index)
+                // A negative index or one past the last record names no record.
+                if (this.index < 0 || data.lineData.Count <= this.index)
                 {
                     logWarn(string.Format("インデックスに該当するレコードが存在しません。index:{0}", this.index));
                     return;
