@@ -15,9 +15,11 @@ namespace XmlUtil
 
 			// FileMode.Create empties any existing file first, so old contents are gone before
 			// serializing starts.
-			FileStream file = new FileStream(filePath, FileMode.Create);
-			writer.Serialize(file, target);
-			file.Close();
+			// using closes the file even when serializing throws.
+			using (FileStream file = new FileStream(filePath, FileMode.Create))
+			{
+				writer.Serialize(file, target);
+			}
 		} // end Write
 		
 	} // end XmlWriter class
@@ -31,12 +33,11 @@ namespace XmlUtil
 				new XmlSerializer(typeof(ClassName));
 
 			// FileMode.Open throws when the file is missing, as on a first run with nothing saved.
-			FileStream file = new FileStream(filePath, FileMode.Open);
-			ClassName result = (ClassName)reader.Deserialize(file);
-
-			file.Close();
-			
-			return result;
+			// using closes the file even when the content does not deserialize.
+			using (FileStream file = new FileStream(filePath, FileMode.Open))
+			{
+				return (ClassName)reader.Deserialize(file);
+			}
 		} // end Read
 	} // end XmlReader class
 } // end XmlUtil namespace
